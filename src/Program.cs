@@ -195,7 +195,7 @@ public class scriptBanknote__old : UnityEngine.MonoBehaviour
             {
                 point.x = 1.5f;
                 this.transform.Translate(this.slideSpeed * UnityEngine.Time.deltaTime, (float)0, (float)0);
-                if (!(this.transform.position.x < 4.5f))
+                if (!(this.transform.position.x < 4.5f) && !this.playAudio)
                 {
                     counterObject = UnityEngine.GameObject.Find("prefabCounter");
                     counter = (scriptCounter)counterObject.GetComponent(typeof(scriptCounter));
@@ -204,7 +204,7 @@ public class scriptBanknote__old : UnityEngine.MonoBehaviour
                 }
             }
         }
-        if (counter.activeBanknote == 0)
+        if (counter != null && counter.activeBanknote == 0)
             this.playAudio = true;
         StartCoroutine_Auto(this.AudioPlay());
     }
@@ -324,7 +324,7 @@ public class scriptCounter : UnityEngine.MonoBehaviour
         if (doWindow0)
             windowRect0 = UnityEngine.GUI.Window(0, windowRect0, this.WindowFunction0, "Money problems are solved!");
         if (doWindow1)
-            windowRect1 = UnityEngine.GUI.Window(0, windowRect1, this.WindowFunction1, string.Empty);
+            windowRect1 = UnityEngine.GUI.Window(1, windowRect1, this.WindowFunction1, string.Empty);
     }
     public virtual System.Collections.IEnumerator Text()
     {

@@ -92,6 +92,18 @@ public class GameTests
         Assert.Equal(0, Counter().activeBanknote);
         Assert.Equal(1, Count("audio(Clone)"));
         Assert.False(banknote);
+        var old = new GameObject("old banknote") { tag = "banknote" };
+        old.transform.position = new Vector3(3, 0, 0);
+        old.AddComponent<BoxCollider>().size = new Vector3(3, 1.5f, 0.1f);
+        old.AddComponent<AudioSource>().clip = new AudioClip { length = 1 };
+        var oldNote = old.AddComponent<scriptBanknote__old>();
+        oldNote.tagName = "banknote";
+        oldNote.rayDistance = 20;
+        oldNote.otherClip2 = new AudioClip { name = "old", length = 1 };
+        Game.Play("");
+        Game.Play("20 mouse 592 240");
+        Assert.Equal(200, Counter().amountOfMoney);
+        Assert.DoesNotContain("Exception", output.ToString());
     }
 
     [Fact]
