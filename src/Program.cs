@@ -9,17 +9,17 @@ public class TouchObjectMover : UnityEngine.MonoBehaviour
         UnityEngine.Ray ray;
         UnityEngine.RaycastHit hit;
         UnityEngine.Vector3 cameraOrigin;
-        var touchIndex = (int)0;
+        var touchIndex = 0;
         var touches = UnityEngine.Input.touches;
         var touchTotal = touches.Length;
         while (touchIndex < touchTotal) {
             touch = touches[touchIndex];
             ray = UnityEngine.Camera.main.ScreenPointToRay(touch.position);
             hit = new UnityEngine.RaycastHit();
-            if (UnityEngine.Physics.Raycast(ray, out hit, (float)100)) {
+            if (UnityEngine.Physics.Raycast(ray, out hit, 100)) {
                 if (touch.phase == UnityEngine.TouchPhase.Began || touch.phase == UnityEngine.TouchPhase.Moved)
                 {
-                    cameraOrigin = UnityEngine.Camera.main.transform.InverseTransformPoint((float)0, (float)0, (float)0);
+                    cameraOrigin = UnityEngine.Camera.main.transform.InverseTransformPoint(0, 0, 0);
                     @object.transform.position = UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(touch.position.x, touch.position.y, cameraOrigin.z - 0.5f));
                 }
             }
@@ -82,11 +82,11 @@ public class scriptBanknote : UnityEngine.MonoBehaviour
     protected float scrollDistanceX;
     protected float scrollDistanceY;
     protected UnityEngine.RaycastHit hit;
-    protected int layerMask = (int)260;
+    protected int layerMask = 260;
     public scriptBanknote()
     {
         slideSpeed = 150f;
-        nominalValue = (int)100;
+        nominalValue = 100;
         horizontalLimit = 5.5f;
         verticalLimit = 3.5f;
     }
@@ -97,7 +97,7 @@ public class scriptBanknote : UnityEngine.MonoBehaviour
         this.scrollDistanceY = this.transform.position.y;
         this.layerMask = ~this.layerMask;
         UnityEngine.Vector3 position = this.transform.position;
-        position.z = (float)0;
+        position.z = 0;
         this.transform.position = position;
     }
     public virtual void Update()
@@ -110,12 +110,12 @@ public class scriptBanknote : UnityEngine.MonoBehaviour
         scriptCounter counter;
         if (UnityEngine.Input.touchCount > 0)
         {
-            touch = UnityEngine.Input.GetTouch((int)0);
+            touch = UnityEngine.Input.GetTouch(0);
             ray = UnityEngine.Camera.main.ScreenPointToRay(touch.position);
             if (UnityEngine.Physics.Raycast(ray, out hit, this.rayDistance, this.layerMask) && this.hit.transform.tag == this.tagName && UnityEngine.Input.touchCount == 1)
             {
                 UnityEngine.Vector3 position = this.transform.position;
-                position.z = (float)0;
+                position.z = 0;
                 this.transform.position = position;
                 UnityEngine.MonoBehaviour.print("You hit an object");
                 deltaX = touch.deltaPosition.x;
@@ -130,15 +130,15 @@ public class scriptBanknote : UnityEngine.MonoBehaviour
                 positionY.y = this.scrollDistanceY;
                 this.transform.position = positionY;
                 UnityEngine.Vector3 positionZ = this.transform.position;
-                positionZ.z = (float)0;
+                positionZ.z = 0;
                 this.transform.position = positionZ;
             }
         }
         if (!(this.transform.position.x > -0.25f))
-            this.transform.position = new UnityEngine.Vector3(-0.25f, this.transform.position.y, (float)0);
+            this.transform.position = new UnityEngine.Vector3(-0.25f, this.transform.position.y, 0);
         if (UnityEngine.Input.touchCount == 0 && !(this.transform.position.x < 2))
         {
-            this.transform.Translate(this.slideSpeed * UnityEngine.Time.deltaTime, (float)0, (float)0);
+            this.transform.Translate(this.slideSpeed * UnityEngine.Time.deltaTime, 0, 0);
             if (!(this.transform.position.x < 4.5f))
             {
                 counterObject = UnityEngine.GameObject.Find("prefabCounter");
@@ -163,7 +163,7 @@ public class scriptBanknote__old : UnityEngine.MonoBehaviour
     public scriptBanknote__old()
     {
         slideSpeed = 10f;
-        nominalValue = (int)100;
+        nominalValue = 100;
     }
     public virtual void Start()
     {
@@ -190,11 +190,11 @@ public class scriptBanknote__old : UnityEngine.MonoBehaviour
                     UnityEngine.MonoBehaviour.print("This is not an banknote");
             }
             if (!(point.x > -0.25f))
-                this.transform.position = new UnityEngine.Vector3(-0.25f, point.y, (float)0);
+                this.transform.position = new UnityEngine.Vector3(-0.25f, point.y, 0);
             if (!(point.x < 1.5f))
             {
                 point.x = 1.5f;
-                this.transform.Translate(this.slideSpeed * UnityEngine.Time.deltaTime, (float)0, (float)0);
+                this.transform.Translate(this.slideSpeed * UnityEngine.Time.deltaTime, 0, 0);
                 if (!(this.transform.position.x < 4.5f) && !this.playAudio)
                 {
                     counterObject = UnityEngine.GameObject.Find("prefabCounter");
@@ -237,7 +237,7 @@ public class scriptBunch : UnityEngine.MonoBehaviour
         {
             UnityEngine.Touch touch;
             UnityEngine.Ray ray;
-            touch = UnityEngine.Input.GetTouch((int)0);
+            touch = UnityEngine.Input.GetTouch(0);
             ray = UnityEngine.Camera.main.ScreenPointToRay(touch.position);
             if (UnityEngine.Physics.Raycast(ray, out hit, this.rayDistance) && this.hit.transform.tag == this.tagName)
             {
@@ -246,7 +246,7 @@ public class scriptBunch : UnityEngine.MonoBehaviour
                 if (counter.activeBanknote == 0)
                 {
                     counter.activeBanknote = 1;
-                    UnityEngine.Object.Instantiate(this.prefab, new UnityEngine.Vector3((float)0, (float)0, (float)0), this.transform.rotation);
+                    UnityEngine.Object.Instantiate(this.prefab, new UnityEngine.Vector3(0, 0, 0), this.transform.rotation);
                 }
             }
         }
@@ -292,8 +292,8 @@ public class scriptCounter : UnityEngine.MonoBehaviour
         redirectUri = "http://www.facebook.com";
         shareAddress = "http://twitter.com/intent/tweet";
         twitLang = "en";
-        windowRect0 = new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 - (UnityEngine.Screen.width - UnityEngine.Screen.width / 8) / 2), (float)(UnityEngine.Screen.height / 2 - UnityEngine.Screen.height / 5 / 2), (float)(UnityEngine.Screen.width - UnityEngine.Screen.width / 8), (float)(UnityEngine.Screen.height / 5));
-        windowRect1 = new UnityEngine.Rect((float)(UnityEngine.Screen.width / 2 - (UnityEngine.Screen.width - UnityEngine.Screen.width / 8) / 2), (float)(UnityEngine.Screen.height / 2 - UnityEngine.Screen.height / 5 / 2), (float)(UnityEngine.Screen.width - UnityEngine.Screen.width / 8), (float)(UnityEngine.Screen.height / 5));
+        windowRect0 = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - (UnityEngine.Screen.width - UnityEngine.Screen.width / 8) / 2, UnityEngine.Screen.height / 2 - UnityEngine.Screen.height / 5 / 2, UnityEngine.Screen.width - UnityEngine.Screen.width / 8, UnityEngine.Screen.height / 5);
+        windowRect1 = new UnityEngine.Rect(UnityEngine.Screen.width / 2 - (UnityEngine.Screen.width - UnityEngine.Screen.width / 8) / 2, UnityEngine.Screen.height / 2 - UnityEngine.Screen.height / 5 / 2, UnityEngine.Screen.width - UnityEngine.Screen.width / 8, UnityEngine.Screen.height / 5);
     }
     public virtual void Start()
     {
@@ -312,8 +312,8 @@ public class scriptCounter : UnityEngine.MonoBehaviour
     public virtual void OnGUI()
     {
         UnityEngine.GUI.skin = mainMenu;
-        UnityEngine.GUI.Label(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 80), (float)(UnityEngine.Screen.height / 80), (float)(UnityEngine.Screen.width / 1.5f), (float)(UnityEngine.Screen.height / 25)), "Counted out $ " + amountOfMoney);
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 1.35f), (float)(UnityEngine.Screen.height / 256), (float)(UnityEngine.Screen.width / 4), (float)(UnityEngine.Screen.height / 10)), "PAY") && amountOfMoney > 0)
+        UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 80, UnityEngine.Screen.height / 80, UnityEngine.Screen.width / 1.5f, UnityEngine.Screen.height / 25), "Counted out $ " + amountOfMoney);
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 1.35f, UnityEngine.Screen.height / 256, UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 10), "PAY") && amountOfMoney > 0)
         {
             finalScore = amountOfMoney;
             doWindow0 = true;
@@ -328,7 +328,7 @@ public class scriptCounter : UnityEngine.MonoBehaviour
     }
     public virtual System.Collections.IEnumerator Text()
     {
-        yield return new UnityEngine.WaitForSeconds((float)textTime);
+        yield return new UnityEngine.WaitForSeconds(textTime);
         showText = false;
     }
     public virtual void FacebookShare()
@@ -341,20 +341,20 @@ public class scriptCounter : UnityEngine.MonoBehaviour
     }
     public virtual void WindowFunction0(int windowID)
     {
-        UnityEngine.GUI.Label(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 13.33f), (float)(UnityEngine.Screen.height / 25.6f), (float)(UnityEngine.Screen.width / 1.33f), (float)(UnityEngine.Screen.height / 6.4f)), ("You have counted out $ " + this.finalScore) + "! Share score?");
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 1.24f), (float)(UnityEngine.Screen.height / 256), (float)(UnityEngine.Screen.width / 16), (float)(UnityEngine.Screen.height / 25.6f)), "X", popUpWindowButtons))
+        UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 13.33f, UnityEngine.Screen.height / 25.6f, UnityEngine.Screen.width / 1.33f, UnityEngine.Screen.height / 6.4f), ("You have counted out $ " + this.finalScore) + "! Share score?");
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 1.24f, UnityEngine.Screen.height / 256, UnityEngine.Screen.width / 16, UnityEngine.Screen.height / 25.6f), "X", popUpWindowButtons))
             doWindow0 = false;
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 5), (float)(UnityEngine.Screen.height / 8), (float)(UnityEngine.Screen.width / 11.43f), (float)(UnityEngine.Screen.height / 18.29f)), this.buttonFacebook, popUpWindow))
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 5, UnityEngine.Screen.height / 8, UnityEngine.Screen.width / 11.43f, UnityEngine.Screen.height / 18.29f), this.buttonFacebook, popUpWindow))
             FacebookShare();
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 1.7f), (float)(UnityEngine.Screen.height / 8), (float)(UnityEngine.Screen.width / 11.43f), (float)(UnityEngine.Screen.height / 18.29f)), this.buttonTwitter, popUpWindow))
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 1.7f, UnityEngine.Screen.height / 8, UnityEngine.Screen.width / 11.43f, UnityEngine.Screen.height / 18.29f), this.buttonTwitter, popUpWindow))
             TwitterShare();
     }
     public virtual void WindowFunction1(int windowID)
     {
-        UnityEngine.GUI.Label(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 3.865f), (float)(UnityEngine.Screen.height / 32), (float)(UnityEngine.Screen.width / 1.33f), (float)(UnityEngine.Screen.height / 6.4f)), "Enough money?");
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 5), (float)(UnityEngine.Screen.height / 8), (float)(UnityEngine.Screen.width / 8), (float)(UnityEngine.Screen.height / 20)), "Yes"))
+        UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 3.865f, UnityEngine.Screen.height / 32, UnityEngine.Screen.width / 1.33f, UnityEngine.Screen.height / 6.4f), "Enough money?");
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 5, UnityEngine.Screen.height / 8, UnityEngine.Screen.width / 8, UnityEngine.Screen.height / 20), "Yes"))
             UnityEngine.Application.Quit();
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(UnityEngine.Screen.width / 1.82f), (float)(UnityEngine.Screen.height / 8), (float)(UnityEngine.Screen.width / 8), (float)(UnityEngine.Screen.height / 20)), "No"))
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 1.82f, UnityEngine.Screen.height / 8, UnityEngine.Screen.width / 8, UnityEngine.Screen.height / 20), "No"))
             doWindow1 = false;
     }
 }
@@ -371,7 +371,7 @@ public class scriptLoadScreen : UnityEngine.MonoBehaviour
     }
     public virtual void Update()
     {
-        var touchIndex = (int)0;
+        var touchIndex = 0;
         var touches = UnityEngine.Input.touches;
         var touchTotal = touches.Length;
         while (touchIndex < touchTotal) {
