@@ -15,7 +15,6 @@ public class TouchObjectMover : UnityEngine.MonoBehaviour
         while (touchIndex < touchTotal) {
             touch = touches[touchIndex];
             ray = UnityEngine.Camera.main.ScreenPointToRay(touch.position);
-            hit = new UnityEngine.RaycastHit();
             if (UnityEngine.Physics.Raycast(ray, out hit, 100)) {
                 if (touch.phase == UnityEngine.TouchPhase.Began || touch.phase == UnityEngine.TouchPhase.Moved)
                 {
@@ -178,7 +177,6 @@ public class scriptBanknote__old : UnityEngine.MonoBehaviour
         if (UnityEngine.Input.GetMouseButton(0))
         {
             ray = UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition);
-            hit = new UnityEngine.RaycastHit();
             if (UnityEngine.Physics.Raycast(ray, out hit, this.rayDistance) && hit.transform.tag == this.tagName)
             {
                 UnityEngine.MonoBehaviour.print("You hit an object");
@@ -303,7 +301,7 @@ public class scriptCounter : UnityEngine.MonoBehaviour
     {
         messageName = "Bunch Of Money";
         messageCaption = "Get new score!";
-        messageDescription = ("I'm just counted out $ " + this.finalScore) + " from my Bunch Of Money. How many you can count off?";
+        messageDescription = "I'm just counted out $ " + this.finalScore + " from my Bunch Of Money. How many you can count off?";
         twitText = this.messageDescription;
         twitUrl = this.messageLink;
         if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
@@ -341,7 +339,7 @@ public class scriptCounter : UnityEngine.MonoBehaviour
     }
     public virtual void WindowFunction0(int windowID)
     {
-        UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 13.33f, UnityEngine.Screen.height / 25.6f, UnityEngine.Screen.width / 1.33f, UnityEngine.Screen.height / 6.4f), ("You have counted out $ " + this.finalScore) + "! Share score?");
+        UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 13.33f, UnityEngine.Screen.height / 25.6f, UnityEngine.Screen.width / 1.33f, UnityEngine.Screen.height / 6.4f), "You have counted out $ " + this.finalScore + "! Share score?");
         if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 1.24f, UnityEngine.Screen.height / 256, UnityEngine.Screen.width / 16, UnityEngine.Screen.height / 25.6f), "X", popUpWindowButtons))
             doWindow0 = false;
         if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 5, UnityEngine.Screen.height / 8, UnityEngine.Screen.width / 11.43f, UnityEngine.Screen.height / 18.29f), this.buttonFacebook, popUpWindow))
